@@ -132,7 +132,7 @@ namespace AlveRex
 					obj ++;
 				}
 			}
-			GameObject[] childr = new GameObject[child.Length];
+			GameObject[] childr = new GameObject[obj];
 			
 			for(int j = 0; j < obj; j++)
 			{
