@@ -138,9 +138,10 @@ namespace AlveRex
 			{
 				childr[j] = child[j];
 			}
-			// One score slot is made for each accepted object. obj is reset so ElWeight starts at
-			// the first one.
+			// One score slot and one name slot are made for each accepted object. obj is reset so
+			// ElWeight starts at the first one.
 			PrestazioniOgg = new float[obj];
+			NomeOgg = new string[obj];
 			obj = 0;
 			return childr;
 		}
@@ -181,7 +182,6 @@ namespace AlveRex
 				{
 					childrensAct[obj].SetActive(false);
 					PrestazioniOgg[obj] = val;
-					// NomeOgg holds only five entries, so obj must stay below 5 here.
 					NomeOgg[obj] = childrensAct[obj].name;
 				}else if(tempo >= Attendi)
 				{

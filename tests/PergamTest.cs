@@ -74,6 +74,9 @@ public class PergamTest
 		new GameObject("Albero");
 		new GameObject("Albero");
 		new GameObject("Auto");
+		// più di cinque oggetti da pesare
+		new GameObject("Lampione");
+		new GameObject("Panca");
 		GameObject[] oggetti = GameObject.scena.ToArray();
 		Motore.Gioca(2.5f);
 		Assert.Equal("Test Ram...", Pergam.Obj.text);
@@ -82,11 +85,11 @@ public class PergamTest
 		Assert.Equal("Test Proc...", Pergam.Obj.text);
 		Motore.Gioca(3);
 		Assert.Equal("Test Grap...", Pergam.Obj.text);
-		Motore.Gioca(11);
+		Motore.Gioca(15);
 		// 10 ms a frame a scena spenta: 100 x 1.67
 		Assert.Equal("Max system speed 167", Pergam.Obj.text);
 		Assert.All(oggetti, g => Assert.True(g.activeInHierarchy));
-		Assert.Equal(new string[] { "Test", "Casa", "Albero", "Auto", null }, Pergam.NomeOgg);
+		Assert.Equal(new string[] { "Test", "Casa", "Albero", "Auto", "Lampione", "Panca" }, Pergam.NomeOgg);
 		// la casa con la porta pesa più di un oggetto solo
 		Assert.True(Pergam.PrestazioniOgg[1] > Pergam.PrestazioniOgg[0]);
 		Assert.All(Pergam.PrestazioniOgg, p => Assert.True(p > 0));
