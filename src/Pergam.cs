@@ -91,10 +91,10 @@ namespace AlveRex
 			if(valoreBar > 1)
 				valoreBar = 1;
 		}
-		public static void Active(float ata)
+		public static void Active(float vel)
 		{
-			// Takes ata times 1.67, rounded. For example 60 gives 100.
-			velocitaMax = Mathf.Round(ata*1.67f);
+			// Takes vel times 1.67, rounded. For example 60 gives 100.
+			velocitaMax = Mathf.Round(vel*1.67f);
 			foreach(GameObject obj in childrensAct)
 			{
 				obj.SetActive(true);
